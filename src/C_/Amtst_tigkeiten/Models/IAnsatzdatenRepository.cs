@@ -1,0 +1,8 @@
+using VELVORA.Core.Contracts.Data;
+
+namespace VELVORA.Amtstätigkeiten.Models
+{
+    public interface IAnsatzdatenRepository : IDataRowItemRepository<IAnsatzdaten>
+    {
+    }
+}

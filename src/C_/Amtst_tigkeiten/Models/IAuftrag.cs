@@ -1,0 +1,9 @@
+namespace VELVORA.Amtstätigkeiten.Models
+{
+    public interface IAuftrag
+    {
+        int AuftragId { get; }
+        int AuftragsartId { get; }
+        int? MitarbeiterVerantwortlichId { get; }
+    }
+}
