@@ -274,6 +274,8 @@ namespace VELVORA.Core.Forms.Editors
         public EditorWrapperEdit()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
+            // Mono's Binding writes DBNull for the empty choice, which an int? property does not take
+            DataBindings.CollectionChanged += (_, e) => { if (e.Element is Binding binding) binding.DataSourceNullValue = null; };
         }
 
         public object EditValue

@@ -40,6 +40,12 @@ namespace VELVORA.Amtstätigkeiten.Tests
                     Assert.Equal(new[] { "Auftrag erledigt", "Grenzpunkte / Gebäude / Km²", "Auftrag unerledigt", "Auftragsart", "Ansatz", "Mitarbeiter verantwortlich", "Leistungsart" },
                         tabelle.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                     Assert.Equal(new[] { "", "Albers", "Meier" }, mitarbeiter.Edit.Items.Cast<object>().Select(o => o.ToString()));
+                    mitarbeiter.Edit.SelectedIndex = 2;
+                    form.ValidateChildren();
+                    Assert.Equal(1, db.Controller.MitarbeiterVerantwortlichId);
+                    mitarbeiter.Edit.SelectedIndex = 0;
+                    form.ValidateChildren();
+                    Assert.Null(db.Controller.MitarbeiterVerantwortlichId);
                     form.Close();
                 }
             }

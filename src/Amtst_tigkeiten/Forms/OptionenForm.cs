@@ -22,7 +22,7 @@ namespace VELVORA.Amtstätigkeiten.Forms
         {
             this.konfig = konfig;
             Text = "Optionen";
-            Size = new System.Drawing.Size(760, 680);
+            Size = new System.Drawing.Size(920, 720);
             StartPosition = FormStartPosition.CenterParent;
 
             foreach (var property in typeof(AmtstätigkeitenKonfig).GetProperties().Where(o => !o.Name.Contains("Leistungsart")))
@@ -85,7 +85,7 @@ namespace VELVORA.Amtstätigkeiten.Forms
         private void AddZeile(string text, params Control[] controls)
         {
             var zeile = tabelle.RowCount++;
-            tabelle.Controls.Add(new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left }, 0, zeile);
+            tabelle.Controls.Add(new Label { Text = text, AutoSize = true, Margin = new Padding(3, 6, 3, 0) }, 0, zeile);
             for (int spalte = 0; spalte < controls.Length; spalte++)
             {
                 tabelle.Controls.Add(controls[spalte], spalte + 1, zeile);
