@@ -321,8 +321,19 @@ namespace VELVORA.Core.Forms.Settings
         public FormSettingsInitializer(Form form, string guid, ISettingsController settingsController)
         {
             SettingsController = settingsController;
-            form.Load += (_, __) => settingsController.RestoreSettings();
+            form.Load += (_, __) =>
+            {
+                settingsController.RestoreSettings();
+                ReadBindings(form);
+            };
             form.FormClosed += (_, __) => settingsController.SaveSettings();
+        }
+
+        // Mono's Binding does not follow INotifyPropertyChanged: the fields read the restored values again
+        private static void ReadBindings(Control control)
+        {
+            foreach (Binding binding in control.DataBindings) binding.ReadValue();
+            foreach (Control child in control.Controls) ReadBindings(child);
         }
     }
 

@@ -13,9 +13,9 @@ namespace VELVORA.Amtstätigkeiten.Tests
 {
     public class FensterTests
     {
-        private static AmtstätigkeitenForm Öffnen(TestDatenbank db)
+        private static AmtstätigkeitenForm Öffnen(TestDatenbank db, string einstellungen = null)
         {
-            var form = new AmtstätigkeitenForm(db.Controller, db.Connector, new SettingsController(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".settings")));
+            var form = new AmtstätigkeitenForm(db.Controller, db.Connector, new SettingsController(einstellungen ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".settings")));
             form.Show();
             Application.DoEvents();
             return form;
@@ -74,6 +74,34 @@ namespace VELVORA.Amtstätigkeiten.Tests
                         "Mitarbeiter verantwortlich: 1||", "    Leistungsart: _1_1Zerlegung||", "||2", "||3", "1|4|", "1|4|2", "1|4|2",
                         "Mitarbeiter verantwortlich: 2||", "    Leistungsart: _1_3Grenzfeststellung||", "||4", "0|0|1", "0|0|1",
                     }, zeilen);
+                }
+            }
+        }
+    
+        [Fact]
+        public void ZeigtDieEinstellungenBeimNächstenStartWieder()
+        {
+            var einstellungen = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".settings");
+            using (var db = new TestDatenbank())
+            {
+                db.Sql("insert into GBMitarbeiter (ID, Name) values (1, 'Meier'), (2, 'Albers')");
+                using (var form = Öffnen(db, einstellungen))
+                {
+                    Alle(form).OfType<NumericUpDown>().Single().Value = 2023;
+                    Alle(form).OfType<EditorWrapperControl>().Single(c => c.TabellenName == "GBMitarbeiter").Edit.SelectedIndex = 2;
+                    form.ValidateChildren();
+                    form.Close();
+                }
+            }
+            using (var db = new TestDatenbank())
+            {
+                db.Sql("insert into GBMitarbeiter (ID, Name) values (1, 'Meier'), (2, 'Albers')");
+                using (var form = Öffnen(db, einstellungen))
+                {
+                    Assert.Equal((2023, 1), (db.Controller.Jahr.Year, db.Controller.MitarbeiterVerantwortlichId));
+                    Assert.Contains("2023", Alle(form).Select(c => c.Text));
+                    Assert.Contains("Meier", Alle(form).OfType<EditorWrapperControl>().Select(c => c.Edit.Text));
+                    form.Close();
                 }
             }
         }

@@ -23,7 +23,7 @@ namespace VELVORA.Amtstätigkeiten.Forms
             this.konfig = konfig;
             Text = "Optionen";
             Size = new System.Drawing.Size(920, 720);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
 
             foreach (var property in typeof(AmtstätigkeitenKonfig).GetProperties().Where(o => !o.Name.Contains("Leistungsart")))
             {
