@@ -22,13 +22,15 @@ namespace VELVORA.Amtstätigkeiten.Tests
             NichtVermessungsreif = 6, Messbereit = 7, Wiedervorlage = 8, Zerlegt = 10, Festgestellt = 11, Eingemessen = 12;
         public const int Zerlegung = 1, Grenzfeststellung = 2, Gebäude = 3, Lageplan = 4;
 
+        private readonly string datei = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+
         public GEObüroDbConnector Connector { get; }
         public TestKommunikator Kommunikator { get; } = new TestKommunikator();
         public AmtstätigkeitenController Controller { get; }
 
         public TestDatenbank()
         {
-            Connector = new GEObüroDbConnector(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db"));
+            Connector = new GEObüroDbConnector(datei);
             Controller = Program.CreateController(Connector, Kommunikator);
             Controller.Konfig = Konfig();
         }
@@ -87,7 +89,11 @@ namespace VELVORA.Amtstätigkeiten.Tests
             return Controller.DataSource.ToList();
         }
 
-        public void Dispose() => Connector.Dispose();
+        public void Dispose()
+        {
+            Connector.Dispose();
+            File.Delete(datei);
+        }
     }
 
     public class TestKommunikator : IUserCommunicator
