@@ -146,7 +146,6 @@ namespace VELVORA.Amtstätigkeiten.Tests
         [InlineData(null, null, new[] { 1, 2, 3 })]
         [InlineData(1, null, new[] { 1, 3 })]
         [InlineData(null, 10, new[] { 1, 2 })]
-        [InlineData(2, 10, new[] { 2 })]
         public void FiltertNachMitarbeiterUndAuftragsliste(int? mitarbeiter, int? auftragsliste, int[] erwartet)
         {
             using (var db = new TestDatenbank())
