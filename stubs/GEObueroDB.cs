@@ -36,9 +36,10 @@ namespace VELVORA.GEObüroDB.V1_2
             return command;
         }
 
-        /// <summary>IF OBJECT_ID(...) IS NOT NULL DROP TABLE, ISNULL( and bare #Name columns as SQLite knows them.</summary>
+        /// <summary>IF OBJECT_ID(...) IS NOT NULL DROP TABLE, ISNULL(, a #table (the connection's own) and bare #Name columns as SQLite knows them.</summary>
         public static string ToSqlite(string sql)
         {
+            sql = Regex.Replace(sql, @"CREATE\s+TABLE\s+\[#", "CREATE TEMP TABLE [#", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"IF\s+OBJECT_ID\([^)]*\)\s+IS\s+NOT\s+NULL\s+DROP\s+TABLE", "DROP TABLE IF EXISTS", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bISNULL\(", "IFNULL(", RegexOptions.IgnoreCase);
             return Regex.Replace(sql, @"(?<![\[\w])#[\w#]+", "[$0]");

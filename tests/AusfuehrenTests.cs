@@ -1,5 +1,9 @@
+using System;
+using System.Data;
 using System.Linq;
 using VELVORA.Amtstätigkeiten.Models;
+using VELVORA.Core.Contracts.Data;
+using VELVORA.GEObüroDB.V1_2;
 using Xunit;
 using static VELVORA.Amtstätigkeiten.Tests.TestDatenbank;
 
@@ -158,6 +162,48 @@ namespace VELVORA.Amtstätigkeiten.Tests
                 db.Controller.AuftragslisteId = auftragsliste;
 
                 Assert.Equal(erwartet, db.Ausführen(2024).Select(a => a.AuftragId).OrderBy(id => id));
+            }
+        }
+
+        [Fact]
+        public void ZweiBenutzerZählenZugleichJederSeineAufträge()
+        {
+            using (var db = new TestDatenbank())
+            using (var zweiteVerbindung = new GEObüroDbConnector(db.Datei))
+            {
+                db.Auftrag(1, Zerlegung, 1, (Angelegt, "2024-01-10", null));
+                db.Auftrag(2, Zerlegung, 2, (Angelegt, "2024-01-10", null));
+                var zweiter = Program.CreateController(zweiteVerbindung, db.Kommunikator);
+                zweiter.Konfig = Konfig();
+                zweiter.MitarbeiterVerantwortlichId = 2;
+                zweiter.Jahr = new DateTime(2024, 6, 1);
+                var erster = Program.CreateController(new Dazwischen(db.Connector, () => zweiter.RunCommand.Execute(null)), db.Kommunikator);
+                erster.Konfig = Konfig();
+                erster.MitarbeiterVerantwortlichId = 1;
+                erster.Jahr = new DateTime(2024, 6, 1);
+
+                erster.RunCommand.Execute(null);
+
+                Assert.Equal(new[] { 1 }, erster.DataSource.Select(a => a.AuftragId));
+                Assert.Equal(new[] { 2 }, zweiter.DataSource.Select(a => a.AuftragId));
+                Assert.Empty(db.Kommunikator.Meldungen);
+            }
+        }
+
+        /// <summary>The first user's connection: when it reads the Vorgänge, the second user runs Ausführen.</summary>
+        private class Dazwischen : IDbConnector
+        {
+            private readonly IDbConnector connector;
+            private Action zweiterBenutzer;
+
+            public Dazwischen(IDbConnector connector, Action zweiterBenutzer) => (this.connector, this.zweiterBenutzer) = (connector, zweiterBenutzer);
+
+            public IDbCommand CreateCommand(string sql)
+            {
+                var ausführen = sql.Contains("from GBVorgang") ? zweiterBenutzer : null;
+                zweiterBenutzer = ausführen is null ? zweiterBenutzer : null;
+                ausführen?.Invoke();
+                return connector.CreateCommand(sql);
             }
         }
     }

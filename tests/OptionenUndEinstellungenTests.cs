@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using VELVORA.Amtstätigkeiten.Controller;
 using VELVORA.Amtstätigkeiten.Forms;
 using VELVORA.Amtstätigkeiten.Models;
@@ -48,6 +51,46 @@ namespace VELVORA.Amtstätigkeiten.Tests
                 Assert.Equal(4, bearbeitet.JahreLeistungsart3);
                 Assert.True(bearbeitet.MessbereitDatumEnde);
                 Assert.Null(konfig.AuftragsartIdLeistungsart1_2);
+            }
+        }
+
+        [Fact]
+        public void OptionenDialogBleibtBeiEinerFalschenZahlMitDenEingabenOffen()
+        {
+            OptionenForm dialog = null;
+            TableLayoutPanel tabelle = null;
+            var meldungGezeigt = false;
+            var schritte = new Queue<Action>(new Action[]
+            {
+                () =>
+                {
+                    dialog = Application.OpenForms.OfType<OptionenForm>().Single();
+                    tabelle = dialog.Controls.OfType<TableLayoutPanel>().Single();
+                    tabelle.GetControlFromPosition(1, 0).Text = "zwei";
+                    tabelle.GetControlFromPosition(1, 1).Text = "33";
+                    dialog.BeginInvoke(new Action(((Button)dialog.AcceptButton).PerformClick));
+                },
+                () =>
+                {
+                    var meldung = Application.OpenForms.Cast<Form>().Last();
+                    meldungGezeigt = dialog.Visible && meldung != dialog;
+                    meldung.Close();
+                },
+                () =>
+                {
+                    tabelle.GetControlFromPosition(1, 0).Text = "9";
+                    ((Button)dialog.AcceptButton).PerformClick();
+                },
+            });
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (sender, e) => { if (schritte.Count > 0) schritte.Dequeue()(); };
+                timer.Start();
+
+                var bearbeitet = OptionenForm.ShowOptions(TestDatenbank.Konfig());
+
+                Assert.True(meldungGezeigt);
+                Assert.Equal((9, 33), (bearbeitet.VorgangsartIdStorniert, bearbeitet.VorgangsartIdAbschnittAngelegt));
             }
         }
 

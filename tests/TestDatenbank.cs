@@ -22,7 +22,7 @@ namespace VELVORA.Amtstätigkeiten.Tests
             NichtVermessungsreif = 6, Messbereit = 7, Wiedervorlage = 8, Zerlegt = 10, Festgestellt = 11, Eingemessen = 12;
         public const int Zerlegung = 1, Grenzfeststellung = 2, Gebäude = 3, Lageplan = 4;
 
-        private readonly string datei = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+        public string Datei { get; } = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
 
         public GEObüroDbConnector Connector { get; }
         public TestKommunikator Kommunikator { get; } = new TestKommunikator();
@@ -30,7 +30,7 @@ namespace VELVORA.Amtstätigkeiten.Tests
 
         public TestDatenbank()
         {
-            Connector = new GEObüroDbConnector(datei);
+            Connector = new GEObüroDbConnector(Datei);
             Controller = Program.CreateController(Connector, Kommunikator);
             Controller.Konfig = Konfig();
         }
@@ -92,7 +92,7 @@ namespace VELVORA.Amtstätigkeiten.Tests
         public void Dispose()
         {
             Connector.Dispose();
-            File.Delete(datei);
+            File.Delete(Datei);
         }
     }
 

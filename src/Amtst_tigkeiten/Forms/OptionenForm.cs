@@ -45,6 +45,18 @@ namespace VELVORA.Amtstätigkeiten.Forms
             Controls.Add(knöpfe);
             AcceptButton = ok;
             CancelButton = abbrechen;
+            FormClosing += (sender, e) =>
+            {
+                try
+                {
+                    if (DialogResult == DialogResult.OK) GetKonfig();
+                }
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                {
+                    e.Cancel = true;
+                    MessageBox.Show(this, $"Bitte geben Sie in die Felder nur ganze Zahlen ein.\n\n{ex.Message}", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+            };
         }
 
         public static AmtstätigkeitenKonfig ShowOptions(AmtstätigkeitenKonfig konfig)

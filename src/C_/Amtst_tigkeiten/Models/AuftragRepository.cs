@@ -8,7 +8,7 @@ namespace VELVORA.Amtstätigkeiten.Models
 {
     public class AuftragRepository : DataRowItemRepository<Auftrag, IAuftrag>, IAuftragRepository
     {
-        private static string tmpTableName = "tmpAmtstätigkeit";
+        private static string tmpTableName = "#tmpAmtstätigkeit";
         public static string AuftragIdsJoin => $"INNER JOIN [{tmpTableName}] on [{tmpTableName}].[#AuftragToJoin]";
 
         public AuftragRepository(IDbConnector connector, AuftragQuery query) : base(connector, query)
@@ -37,7 +37,7 @@ namespace VELVORA.Amtstätigkeiten.Models
         public void DropTempTableIfExists()
         {
             var sql = $@"
-IF OBJECT_ID(N'{tmpTableName}', N'U') IS NOT NULL
+IF OBJECT_ID(N'tempdb..{tmpTableName}', N'U') IS NOT NULL
 DROP TABLE [{tmpTableName}];";
             DbConnectorExtension.ExecuteNonQuery(connector, sql);
         }
