@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using VELVORA.Amtstätigkeiten.Controller;
 using VELVORA.Amtstätigkeiten.Models;
 using VELVORA.Core.Contracts.Data;
 using VELVORA.GEObüroDB.V1_2;
@@ -173,14 +174,16 @@ namespace VELVORA.Amtstätigkeiten.Tests
             {
                 db.Auftrag(1, Zerlegung, 1, (Angelegt, "2024-01-10", null));
                 db.Auftrag(2, Zerlegung, 2, (Angelegt, "2024-01-10", null));
-                var zweiter = Program.CreateController(zweiteVerbindung, db.Kommunikator);
-                zweiter.Konfig = Konfig();
-                zweiter.MitarbeiterVerantwortlichId = 2;
-                zweiter.Jahr = new DateTime(2024, 6, 1);
-                var erster = Program.CreateController(new Dazwischen(db.Connector, () => zweiter.RunCommand.Execute(null)), db.Kommunikator);
-                erster.Konfig = Konfig();
-                erster.MitarbeiterVerantwortlichId = 1;
-                erster.Jahr = new DateTime(2024, 6, 1);
+                AmtstätigkeitenController Benutzer(IDbConnector verbindung, int mitarbeiter)
+                {
+                    var controller = Program.CreateController(verbindung, db.Kommunikator);
+                    controller.Konfig = Konfig();
+                    controller.MitarbeiterVerantwortlichId = mitarbeiter;
+                    controller.Jahr = new DateTime(2024, 6, 1);
+                    return controller;
+                }
+                var zweiter = Benutzer(zweiteVerbindung, 2);
+                var erster = Benutzer(new Dazwischen(db.Connector, () => zweiter.RunCommand.Execute(null)), 1);
 
                 erster.RunCommand.Execute(null);
 
@@ -200,9 +203,12 @@ namespace VELVORA.Amtstätigkeiten.Tests
 
             public IDbCommand CreateCommand(string sql)
             {
-                var ausführen = sql.Contains("from GBVorgang") ? zweiterBenutzer : null;
-                zweiterBenutzer = ausführen is null ? zweiterBenutzer : null;
-                ausführen?.Invoke();
+                if (zweiterBenutzer != null && sql.Contains("from GBVorgang"))
+                {
+                    var ausführen = zweiterBenutzer;
+                    zweiterBenutzer = null;
+                    ausführen();
+                }
                 return connector.CreateCommand(sql);
             }
         }
