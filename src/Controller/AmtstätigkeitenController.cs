@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.ComponentModel.Design;
 using Autofac;
-using Activator = System.Activator;
 using VELVORA.Core.Commands;
 using VELVORA.Core.Contracts;
 using VELVORA.Core.Contracts.Settings;

@@ -1,6 +1,5 @@
 using VELVORA.Core.Data;
 using System.Data;
-using DataRowExtensions = VELVORA.GEObüro.Data.DataRowExtensions;
 
 namespace VELVORA.Amtstätigkeiten.Models
 {

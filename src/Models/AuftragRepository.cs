@@ -2,7 +2,6 @@ using VELVORA.Core.Contracts.Data;
 using VELVORA.Core.Data;
 using System;
 using System.Linq;
-using DbConnectorExtension = VELVORA.Core.Data.DbConnectorExtension;
 
 namespace VELVORA.Amtstätigkeiten.Models
 {
@@ -25,13 +24,13 @@ namespace VELVORA.Amtstätigkeiten.Models
         {
             DropTempTableIfExists();
             var sql = $@"CREATE TABLE [{tmpTableName}]([#AuftragToJoin] [int] NOT NULL)";
-            DbConnectorExtension.ExecuteNonQuery(connector, sql);
+            connector.ExecuteNonQuery(sql);
         }
 
         private void FillTempTable()
         {
             var sql = $@"INSERT INTO [{tmpTableName}] ([#AuftragToJoin]) SELECT a.AuftragId FROM (" + Query.Select + ") a";
-            DbConnectorExtension.ExecuteNonQuery(connector, sql);
+            connector.ExecuteNonQuery(sql);
         }
 
         public void DropTempTableIfExists()
@@ -39,7 +38,7 @@ namespace VELVORA.Amtstätigkeiten.Models
             var sql = $@"
 IF OBJECT_ID(N'tempdb..{tmpTableName}', N'U') IS NOT NULL
 DROP TABLE [{tmpTableName}];";
-            DbConnectorExtension.ExecuteNonQuery(connector, sql);
+            connector.ExecuteNonQuery(sql);
         }
 
         public void RemoveAufträgeFromTempTable(int[] auftragIds)
@@ -47,7 +46,7 @@ DROP TABLE [{tmpTableName}];";
             if (auftragIds.Length > 0)
             {
                 var sql = $@"DELETE FROM [{tmpTableName}] WHERE #AuftragToJoin in ({String.Join(",", auftragIds)})";
-                DbConnectorExtension.ExecuteNonQuery(connector, sql);
+                connector.ExecuteNonQuery(sql);
             }
         }
     }

@@ -2,7 +2,6 @@ using VELVORA.Core.Contracts.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataRowExtensions = VELVORA.GEObüro.Data.DataRowExtensions;
 
 namespace VELVORA.Amtstätigkeiten.Models
 {
