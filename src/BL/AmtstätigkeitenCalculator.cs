@@ -37,10 +37,10 @@ namespace VELVORA.Amtstätigkeiten.BL
         {
             var jahr = amtsstatistik.AuswertungsJahr;
 
-            var vorgangsToRemove = vorgänge.Where(vorgang => vorgang.Ende != null).Where(vorgang => vorgang.Ende.Value.Year > jahr);
-            foreach (var vorgangToRemove in vorgangsToRemove)
+            var vorgängeMitEndeNachDemJahr = vorgänge.Where(vorgang => vorgang.Ende != null).Where(vorgang => vorgang.Ende.Value.Year > jahr);
+            foreach (var vorgang in vorgängeMitEndeNachDemJahr)
             {
-                vorgangToRemove.Ende = null;
+                vorgang.Ende = null;
             }
             return this;
         }
@@ -49,9 +49,9 @@ namespace VELVORA.Amtstätigkeiten.BL
         {
             var vorgangsartIdStorniert = amtsstatistik.Konfig.VorgangsartIdStorniert;
 
-            var andereAuftragIds = vorgänge.Where(o => o.VorgangsartId == vorgangsartIdStorniert).Select(o => o.AuftragId);
-            var amtstätigkeiteAuftragIdsToRemove = amtstätigkeiten.Join(vorgänge, o => o.AuftragId, v => v.AuftragId, (a, v) => new { a, v }).Where(av => av.v.VorgangsartId == amtsstatistik.LeistungsartenVorgangsartDict[av.a.Leistungsart] && av.v.Datum?.Year != amtsstatistik.AuswertungsJahr).Select(av => av.v.AuftragId);
-            var auftragIdsToRemove = andereAuftragIds.Concat(amtstätigkeiteAuftragIdsToRemove).Distinct().ToArray();
+            var stornierteAuftragIds = vorgänge.Where(o => o.VorgangsartId == vorgangsartIdStorniert).Select(o => o.AuftragId);
+            var amtstätigkeitenAuftragIdsToRemove = amtstätigkeiten.Join(vorgänge, o => o.AuftragId, v => v.AuftragId, (a, v) => new { a, v }).Where(av => av.v.VorgangsartId == amtsstatistik.LeistungsartenVorgangsartDict[av.a.Leistungsart] && av.v.Datum?.Year != amtsstatistik.AuswertungsJahr).Select(av => av.v.AuftragId);
+            var auftragIdsToRemove = stornierteAuftragIds.Concat(amtstätigkeitenAuftragIdsToRemove).Distinct().ToArray();
 
             auftragRepository.RemoveAufträgeFromTempTable(auftragIdsToRemove);
 
@@ -93,8 +93,8 @@ namespace VELVORA.Amtstätigkeiten.BL
 
         private bool IsUnerledigt(Amtstätigkeit amtstätigkeit)
         {
-            return (amtstätigkeit.HasVorgangAuftragAufgelöst ? false
-                : !amtstätigkeit.HasErledigungsvorgang || amtstätigkeit.HasVorgangWiedervorlageOffen || (amtstätigkeit.HasAnsatzdaten && amtstätigkeit.IsMissingAnsatzleistung));
+            return !amtstätigkeit.HasVorgangAuftragAufgelöst
+                && (!amtstätigkeit.HasErledigungsvorgang || amtstätigkeit.HasVorgangWiedervorlageOffen || (amtstätigkeit.HasAnsatzdaten && amtstätigkeit.IsMissingAnsatzleistung));
         }
 
         public AmtstätigkeitenCalculator AddClonedAmtstätigkeitenFromAnsatzdaten(IAnsatzdatenRepository ansatzdatenRepository)
@@ -118,7 +118,7 @@ namespace VELVORA.Amtstätigkeiten.BL
                         {
                             var clone = amtstätigkeit.Clone();
                             clone.Leistungsart = ansatzLeistung.Leistungsart;
-                            clone.GrenzpunkteGebäudeQkm = (float)(ansatzLeistung.GrenzpunkteGebäudeQkm);
+                            clone.GrenzpunkteGebäudeQkm = ansatzLeistung.GrenzpunkteGebäudeQkm;
                             clone.RechnungsdatenId = ansatz.RechnungsdatenId;
                             var vorgangsMitErledigungsvorgang = vorgänge
                                 .Where(o => o.AuftragId == amtstätigkeit.AuftragId)
