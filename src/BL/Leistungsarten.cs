@@ -71,21 +71,21 @@ namespace VELVORA.Amtstätigkeiten.BL
 
         public Dictionary<int, int> CreateAuftragsartenJahreFrom()
         {
-            var dict = CreateAuftragsartenDict();
+            var auftragsartenDict = CreateAuftragsartenDict();
             var jahreDict = CreateJahreDict();
 
-            var ret = new Dictionary<int, int>();
-            foreach (var kvp in dict.Where(o => o.Value?.Length > 0))
+            var auftragsartenJahre = new Dictionary<int, int>();
+            foreach (var leistungsartAuftragsarten in auftragsartenDict.Where(o => o.Value?.Length > 0))
             {
-                foreach (int aufid in kvp.Value)
+                foreach (int auftragsartId in leistungsartAuftragsarten.Value)
                 {
-                    if (!ret.ContainsKey(aufid) || ret[aufid] < jahreDict[kvp.Key])
+                    if (!auftragsartenJahre.ContainsKey(auftragsartId) || auftragsartenJahre[auftragsartId] < jahreDict[leistungsartAuftragsarten.Key])
                     {
-                        ret[aufid] = jahreDict[kvp.Key];
+                        auftragsartenJahre[auftragsartId] = jahreDict[leistungsartAuftragsarten.Key];
                     }
                 }
             }
-            return ret;
+            return auftragsartenJahre;
         }
     }    
 }
